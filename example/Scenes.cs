@@ -133,7 +133,7 @@ public static class Scenes
 	{
 		var trigger = Make(name, car.transform.position.x + side, car.transform.position.y);
 		var box = trigger.AddComponent<Collider2D>();
-		box.size = new Vector2(0.8f, 1.5f);
+		box.size = new Vector2(1, 3);
 		box.isTrigger = true;
 		trigger.transform.parent = car.transform;
 		return trigger;
