@@ -14,7 +14,7 @@ namespace UnityEngine
 	public static class Application
 	{
 		/// <summary>The length of one frame, before Time.timeScale.</summary>
-		public const float frameTime = 0.02f;
+		const float frameTime = 0.02f;
 
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		internal static List<GameObject> objects = new List<GameObject>();

@@ -177,7 +177,7 @@ namespace UnityEngine
 
 	public class Material
 	{
-		internal Dictionary<string, object> values = new Dictionary<string, object>();
+		readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
 		public void SetColor(string name, Color value) { values[name] = value; }
 		public Color GetColor(string name) { object v; return values.TryGetValue(name, out v) ? (Color)v : new Color(1, 1, 1, 1); }
@@ -195,13 +195,6 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		public Material material = new Material();
-
-		internal override Component CopyTo(GameObject go)
-		{
-			var c = (Renderer)base.CopyTo(go);
-			c.material = new Material { values = new Dictionary<string, object>(material.values) };
-			return c;
-		}
 	}
 
 	public class TextMesh : Component
