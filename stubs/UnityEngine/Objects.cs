@@ -103,12 +103,10 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public string tag { get { return gameObject.tag; } }
 		public Transform transform { get { return gameObject.transform; } }
 		public Renderer renderer { get { return gameObject.renderer; } }
-		public Collider collider { get { return gameObject.collider; } }
 		public Rigidbody2D rigidbody2D { get { return gameObject.rigidbody2D; } }
-		public ParticleSystem particleSystem { get { return gameObject.particleSystem; } }
 
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
 
