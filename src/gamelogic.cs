@@ -511,6 +511,10 @@ public class gamelogic : MonoBehaviour {
 				Destroy(cars[i].gameObject);
 				cars.RemoveAt(i);
 				carsSpeed.RemoveAt(i);
+				for (int j = i; j < cars.Count; j++){
+					cars[j].GetComponent<CarBehaviour>().id = j;
+				}
+				i--;
 			}
 		}
 

@@ -28,7 +28,7 @@ public class turret : MonoBehaviour {
         // Flame and track are made once as hidden children, one unit above the turret.
         turretFlame = Instantiate(gl.turretFlame, transform.position + new Vector3(0, 1, 0), Quaternion.identity) as GameObject;
         turretFlame.transform.parent = transform;
-        turretFlame.renderer.enabled = false;
+        turretFlame.SetActive(false);
 
         turretFlameTrack = Instantiate(gl.psturretFlameTrack, transform.position + new Vector3(0, 1, 0), Quaternion.identity) as GameObject;
         turretFlameTrack.transform.parent = transform;

@@ -23,7 +23,7 @@ public class TurretTests : Player
 		var car = CarBesideTheTurret(out gl, 1.5f, 6);
 		Assert.Same(car, turret.target);
 		Assert.InRange(turret.transform.eulerAngles.z, 20, 33);
-		Assert.True(GameObject.Find("turretFlame(Clone)"));
+		Assert.True(GameObject.Find("turretFlame(Clone)").renderer.enabled);
 		Assert.True(car.GetComponent<CarBehaviour>().carsPSturretFlameBlast.renderer.enabled);
 	}
 
