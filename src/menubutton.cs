@@ -9,7 +9,7 @@ using GooglePlayGames.BasicApi.SavedGame;
 /// </summary>
 public class menubutton : MonoBehaviour {
 
-	private MainMenu me;
+	private MainMenu menu;
 	public bool left;
 	public bool right;
 	public bool start;
@@ -17,7 +17,7 @@ public class menubutton : MonoBehaviour {
 
 	void  Start ()
 	{
-		me = GameObject.Find("menu").GetComponent<MainMenu>();
+		menu = GameObject.Find("menu").GetComponent<MainMenu>();
 	}
 	
 	void OnMouseDown ()
@@ -26,26 +26,26 @@ public class menubutton : MonoBehaviour {
 		if (start){Application.LoadLevel("ingame");}
 		if (left)
 		{
-			if (me.driverMenuPos > 0)
+			if (menu.driverMenuPos > 0)
 			{
-				me.driverMenuPos -= 1;
-				me.MenuUpdate();
+				menu.driverMenuPos -= 1;
+				menu.MenuUpdate();
 			} else 
 			{
-				me.driverMenuPos = me.Drivers.Count-1;
-				me.MenuUpdate();
+				menu.driverMenuPos = menu.Drivers.Count-1;
+				menu.MenuUpdate();
 			}
 		}
 		if (right)
 		{
-			if (me.driverMenuPos == me.Drivers.Count-1)
+			if (menu.driverMenuPos == menu.Drivers.Count-1)
 			{
-				me.driverMenuPos = 0;
-				me.MenuUpdate();
+				menu.driverMenuPos = 0;
+				menu.MenuUpdate();
 			} else 
 			{
-				me.driverMenuPos += 1;
-				me.MenuUpdate();
+				menu.driverMenuPos += 1;
+				menu.MenuUpdate();
 			}
 		}
 			
